@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SingleObjective : MonoBehaviour
+{
+    // The objective is met.
+    public bool Status;
+    // Its reward was taken.
+    public bool ClaimedReward;
+}
