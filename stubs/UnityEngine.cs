@@ -123,9 +123,11 @@ namespace UnityEngine
             Call("OnEnable");
         }
 
-        // Runs up to the first yield at once.
+        // Runs up to the first yield at once; an inactive object starts none.
         public Coroutine StartCoroutine(IEnumerator routine)
         {
+            if (!gameObject.activeInHierarchy)
+                return null;
             Coroutine coroutine = new Coroutine { routine = routine, owner = this };
             Host.coroutines.Add(coroutine);
             Host.Step(coroutine);
