@@ -204,7 +204,7 @@ public class TavernLights : MonoBehaviour
                     Agents[aux].SetDestination(positions[aux].position);
                     PartyAnimators[aux].SetBool("Walking", true);
 
-                    while (Vector3.Distance(Agents[aux].transform.position, Agents[aux].destination) < 0.3f) { yield return new WaitForEndOfFrame(); }
+                    while (Vector3.Distance(Agents[aux].transform.position, Agents[aux].destination) > 0.3f) { yield return new WaitForEndOfFrame(); }
                     PartyAnimators[aux].SetBool("Walking", false);
                     PartyAnimators[aux].transform.LookAt(partyPositionCenter.position + Vector3.up);
                     //Cambiar el posiciones para que pasen todos bailando por la pista
