@@ -15,6 +15,11 @@ public class DayNightTests
         Assert.True(done());
     }
 
+    Vector3 Spot(int index)
+    {
+        return ((Transform)typeof(TavernLights).GetField("partyPosition" + (index + 1)).GetValue(scene.tavern)).position;
+    }
+
     void Night()
     {
         scene.sun.transform.rotation = Quaternion.Euler(5, 0, 0);
@@ -62,8 +67,7 @@ public class DayNightTests
         for (int i = 0; i < 10; i++)
         {
             NavMeshAgent agent = scene.party[i].GetComponent<NavMeshAgent>();
-            Transform spot = (Transform)typeof(TavernLights).GetField("partyPosition" + (i + 1)).GetValue(tavern);
-            Assert.Equal(spot.position, agent.destination);
+            Assert.Equal(Spot(i), agent.destination);
             Assert.True(agent.remainingDistance <= 1 && !scene.party[i].GetBool("Walking"));
             Vector3 toCentre = tavern.partyPositionCenter.position - agent.transform.position;
             Assert.True(Vector3.Dot(agent.transform.forward, toCentre) > 0.9f * toCentre.magnitude);
@@ -83,7 +87,7 @@ public class DayNightTests
         {
             Animator citizen = scene.party[dancer];
             NavMeshAgent agent = citizen.GetComponent<NavMeshAgent>();
-            Vector3 spot = ((Transform)typeof(TavernLights).GetField("partyPosition" + (dancer + 1)).GetValue(scene.tavern)).position;
+            Vector3 spot = Spot(dancer);
             RunUntil(() => Enumerable.Range(1, 5).Any(n => citizen.GetBool("Dance" + n)));
             Assert.True(Vector3.Distance(agent.transform.position, centre.position) < 0.4f);
 
