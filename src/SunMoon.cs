@@ -48,7 +48,8 @@ public class SunMoon : MonoBehaviour
             }// Move the sun
             else
             {
-                direction = -1;
+                // Below the horizon the other side takes over, so at sunrise the sun does again.
+                direction = -direction;
             }
         }
         else

@@ -165,7 +165,7 @@ public class TavernLights : MonoBehaviour
                 {
                     PartyAnimators[aux].SetBool("Walking", false);
                     //Un int para que elija un baile
-                    int Dance = Random.Range(1, 6);
+                    int Dance = Random.Range(1, 8);
                     //Inicia animación de baile frente al centrol
                     PartyAnimators[aux].SetBool("Dance" + Dance.ToString(), true);
                     // The dance bool stays on for one second; the interval below then waits out

@@ -127,7 +127,7 @@ public class TutorialInput : MonoBehaviour {
 
 				// Past 30 degrees on either axis the step ends, after a two-second pause so the
 				// player sees the result.
-				if (xAngle > 30 || yAngle > 30) {
+				if ((xAngle > 30 && xAngle < 330) || (yAngle > 30 && yAngle < 330)) {
 					yield return new WaitForSeconds (2.0f);
 					StartCoroutine (DisableTutorial ());
 					break;

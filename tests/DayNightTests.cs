@@ -46,6 +46,12 @@ public class DayNightTests
         Host.Frame();
         Assert.Equal(0.3f, light.intensity, 5);
 
+        // At sunrise the other side sets, and the sun takes over again.
+        light.transform.rotation = Quaternion.Euler(30, 0, 0);
+        Host.Frame();
+        Host.Frame();
+        Assert.Equal(0.3f, light.intensity, 5);
+
         scene.sun.DayNightOn = false;
         Host.Frame();
         Assert.Equal(0.6f, light.intensity);
@@ -88,7 +94,7 @@ public class DayNightTests
             Animator citizen = scene.party[dancer];
             NavMeshAgent agent = citizen.GetComponent<NavMeshAgent>();
             Vector3 spot = Spot(dancer);
-            RunUntil(() => Enumerable.Range(1, 5).Any(n => citizen.GetBool("Dance" + n)));
+            RunUntil(() => Enumerable.Range(1, 7).Any(n => citizen.GetBool("Dance" + n)));
             Assert.True(Vector3.Distance(agent.transform.position, centre.position) < 0.4f);
 
             RunUntil(() => agent.destination.Equals(spot) && Vector3.Distance(agent.transform.position, spot) > 1);
