@@ -32,7 +32,6 @@ public class TavernLights : MonoBehaviour
     public Animator PartyCitizen1, PartyCitizen2, PartyCitizen3, PartyCitizen4, PartyCitizen5, PartyCitizen6, PartyCitizen7, PartyCitizen8, PartyCitizen9, PartyCitizen10;
     //Navmeshagent de cada citizen de la fiesta
     public NavMeshAgent Agent1, Agent2, Agent3, Agent4, Agent5, Agent6, Agent7, Agent8, Agent9, Agent10;
-    static Dictionary<string, int> tx;
 
     //Listas con la info
     List<Transform> positions = new List<Transform>();
