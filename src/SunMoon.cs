@@ -29,7 +29,6 @@ public class SunMoon : MonoBehaviour
     {
         if (DayNightOn)
         {
-            float tRange = 1 - minPoint;
             // dot is 1 when the light points straight down and 0 at or below the horizon. For
             // example, dot 0.5 gives intensity 0.3.
             float dot = Mathf.Clamp01(Vector3.Dot(light.transform.forward * direction, Vector3.down));
@@ -56,7 +55,7 @@ public class SunMoon : MonoBehaviour
         {
             // With the cycle off, intensity is fixed at 0.6, the same as maxIntensity, and ambient
             // light is white.
-            light.intensity = 0.6f;
+            light.intensity = maxIntensity;
             RenderSettings.ambientLight = Color.white;
         }
     }
