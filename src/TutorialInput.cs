@@ -234,9 +234,9 @@ public class TutorialInput : MonoBehaviour {
 		// The step waits for the first objective's reward to be claimed before showing the next
 		// hint.
 		while (!GameController.Instance.Requirements.objectives[0].ClaimedReward) {
-			yield return new WaitForSeconds(0.5f);
+			yield return WaitForHalfSecond;
 		}
-		yield return new WaitForSeconds(0.5f);
+		yield return WaitForHalfSecond;
 		tutorialList [1].SetActive(false);
 		tutorialList [2].SetActive(true);
 		while (GameController.Instance.buildingControl.BStatsList.Count < 2) {
